@@ -98,9 +98,9 @@ namespace ZenviNo
             }
             catch
             {
-                // Any failed link or cast ends up here, and the fields keep their values from the
-                // last successful read.
+                // A failed link or cast is passed on, so ExeModule logs it and reports failure.
                 UI_Out.M_instance.Output("获取数据失败", System.Drawing.Color.Red);
+                throw;
             }
         }
 

@@ -77,7 +77,7 @@ public class RegionOperatTests
     {
         var output = UI_Out.M_instance.rtb_Output;
         output.Clear();
-        Job("difference", "0,0,9,9").ExeModule();
+        Assert.False(Job("difference", "0,0,9,9").ExeModule());
         output.Select(output.Text.IndexOf("获取数据失败"), 6);
         Assert.Equal(Color.Red.ToArgb(), output.SelectionColor.ToArgb());
 
