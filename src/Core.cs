@@ -40,7 +40,7 @@ namespace VM.Core
         public static List<Cthread> Jobs = new List<Cthread>();
         public string jobName;
         public List<ToolBase> Tools = new List<ToolBase>();
-        public Dictionary<string, object> OutPutParams = new Dictionary<string, object>();
+        public Dictionary<string, object> OutputParams = new Dictionary<string, object>();
 
         public Cthread(string name)
         {
@@ -54,9 +54,9 @@ namespace VM.Core
         }
 
         //按名称取输出, 类型不符时为null; 没有该名称时抛出异常
-        public object GeOutPutParamByName(string name, DataType type)
+        public object GetOutputParamByName(string name, DataType type)
         {
-            object value = OutPutParams[name];
+            object value = OutputParams[name];
             if (type == DataType.Image) return value as HImage;
             return value as HRegion;
         }

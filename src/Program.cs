@@ -25,11 +25,11 @@ namespace ZenviNo
         {
             Cthread thread = new Cthread(name);
             UI_Job.M_instance.tbc_jobs.TabPages.Add(name);
-            thread.OutPutParams["图像"] = new HImage("byte", 640, 480);
+            thread.OutputParams["图像"] = new HImage("byte", 640, 480);
             for (int i = 1; i < args.Length; i++)
             {
                 string[] p = args[i].Split(',');
-                thread.OutPutParams["区域" + i] = new HRegion(int.Parse(p[0]), int.Parse(p[1]), int.Parse(p[2]), int.Parse(p[3]));
+                thread.OutputParams["区域" + i] = new HRegion(int.Parse(p[0]), int.Parse(p[1]), int.Parse(p[2]), int.Parse(p[3]));
             }
             RegionOperat tool = new RegionOperat();
             tool.Linkstring1 = "图像";

@@ -42,7 +42,7 @@ namespace ZenviNo
                 if (Linkstring1 != null)
                 {
                     DataType des = UI_RegionOperat.Instance.linkControls1.DataType;
-                    var s = unitCell.GeOutPutParamByName(Linkstring1, des);
+                    var s = unitCell.GetOutputParamByName(Linkstring1, des);
                     sender1 = s;
                     Image = (HalconDotNet.HImage)sender1;
                 }
@@ -50,7 +50,7 @@ namespace ZenviNo
                 {
                     if (Region1 == null) Region1 = new HalconDotNet.HRegion();
                     DataType des = UI_RegionOperat.Instance.linkControls2.DataType;
-                    var s = unitCell.GeOutPutParamByName(Linkstring2, des);
+                    var s = unitCell.GetOutputParamByName(Linkstring2, des);
                     sender2 = s;
                     Region1 = (HalconDotNet.HRegion)sender2;
                 }
@@ -58,7 +58,7 @@ namespace ZenviNo
                 {
                     if (Region2 == null) Region2 = new HalconDotNet.HRegion();
                     DataType des = UI_RegionOperat.Instance.linkControls3.DataType;
-                    var s = unitCell.GeOutPutParamByName(Linkstring3, des);
+                    var s = unitCell.GetOutputParamByName(Linkstring3, des);
                     sender3 = s;
                     Region2 = (HalconDotNet.HRegion)sender3;
 
