@@ -26,7 +26,7 @@ namespace VM.Core
         public bool Runtool;
 
         //取本工具所在的流程
-        public Cthread GetJoeName()
+        public Cthread GetJob()
         {
             return Cthread.Jobs.Find(delegate(Cthread job) { return job.Tools.Contains(this); });
         }

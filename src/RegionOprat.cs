@@ -25,7 +25,7 @@ namespace ZenviNo
         /// NonSerialized so the job link is not saved; GetData looks it up again on first use.
         /// </summary>
         [NonSerialized]
-        Cthread unitCell;
+        Cthread job;
         HalconDotNet.HImage Image;
         internal RegionOperatenum RegionOperattype = RegionOperatenum.difference;
         #endregion
@@ -35,14 +35,14 @@ namespace ZenviNo
         {
             try
             {
-                if (unitCell == null)
+                if (job == null)
                 {
-                    unitCell = base.GetJoeName();
+                    job = base.GetJob();
                 }
                 if (Linkstring1 != null)
                 {
                     DataType des = UI_RegionOperat.Instance.linkControls1.DataType;
-                    var s = unitCell.GetOutputParamByName(Linkstring1, des);
+                    var s = job.GetOutputParamByName(Linkstring1, des);
                     sender1 = s;
                     Image = (HalconDotNet.HImage)sender1;
                 }
@@ -50,7 +50,7 @@ namespace ZenviNo
                 {
                     if (Region1 == null) Region1 = new HalconDotNet.HRegion();
                     DataType des = UI_RegionOperat.Instance.linkControls2.DataType;
-                    var s = unitCell.GetOutputParamByName(Linkstring2, des);
+                    var s = job.GetOutputParamByName(Linkstring2, des);
                     sender2 = s;
                     Region1 = (HalconDotNet.HRegion)sender2;
                 }
@@ -58,7 +58,7 @@ namespace ZenviNo
                 {
                     if (Region2 == null) Region2 = new HalconDotNet.HRegion();
                     DataType des = UI_RegionOperat.Instance.linkControls3.DataType;
-                    var s = unitCell.GetOutputParamByName(Linkstring3, des);
+                    var s = job.GetOutputParamByName(Linkstring3, des);
                     sender3 = s;
                     Region2 = (HalconDotNet.HRegion)sender3;
 
@@ -71,7 +71,7 @@ namespace ZenviNo
                         // The image is drawn only when this step's job is the tab selected in the
                         // job view, so a job running in the background does not take over the
                         // window.
-                        if (unitCell.jobName == Cthread.FindJobByName(UI_Job.M_instance.tbc_jobs.SelectedTab.Text).jobName)
+                        if (job.jobName == Cthread.FindJobByName(UI_Job.M_instance.tbc_jobs.SelectedTab.Text).jobName)
                         {
                             UI_RegionOperat.Instance.hWindow_Final1.HobjectToHimage(Image);
                         }
