@@ -42,24 +42,21 @@ namespace ZenviNo
                 if (Linkstring1 != null)
                 {
                     DataType des = UI_RegionOperat.Instance.linkControls1.DataType;
-                    var s = job.GetOutputParamByName(Linkstring1, des);
-                    sender1 = s;
+                    sender1 = job.GetOutputParamByName(Linkstring1, des);
                     Image = (HalconDotNet.HImage)sender1;
                 }
                 if (Linkstring2 != null)
                 {
                     if (Region1 == null) Region1 = new HalconDotNet.HRegion();
                     DataType des = UI_RegionOperat.Instance.linkControls2.DataType;
-                    var s = job.GetOutputParamByName(Linkstring2, des);
-                    sender2 = s;
+                    sender2 = job.GetOutputParamByName(Linkstring2, des);
                     Region1 = (HalconDotNet.HRegion)sender2;
                 }
                 if (Linkstring3 != null)
                 {
                     if (Region2 == null) Region2 = new HalconDotNet.HRegion();
                     DataType des = UI_RegionOperat.Instance.linkControls3.DataType;
-                    var s = job.GetOutputParamByName(Linkstring3, des);
-                    sender3 = s;
+                    sender3 = job.GetOutputParamByName(Linkstring3, des);
                     Region2 = (HalconDotNet.HRegion)sender3;
 
                 }
